@@ -1,0 +1,7 @@
+namespace UpdaterServiceUtility.Models
+{
+    public class InstallationMessage : NamedPipeMessage
+    { 
+        public bool IsInstallationTriggered;
+    }
+}

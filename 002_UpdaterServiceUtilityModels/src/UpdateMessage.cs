@@ -1,0 +1,8 @@
+namespace UpdaterServiceUtility.Models
+{
+    public class UpdateMessage:NamedPipeMessage
+    {
+        public string UpdateFilePath;
+        public string UpdateFileHash;
+    }
+}
