@@ -17,23 +17,14 @@ public class FastConnectSupportTests
         return error.ToString();
     }
 
-    [Theory]
-    [InlineData(0, NoReconnection, Reconnection)]
-    [InlineData(2, Reconnection, NoReconnection)]
-    public void SetsOnlyTheEventOfTheCountAndReportsItExisted(int sessionCount, string set, string unset)
-    {
-        using (var expected = new EventWaitHandle(false, EventResetMode.ManualReset, set))
-        using (var other = new EventWaitHandle(false, EventResetMode.ManualReset, unset))
-        {
-            Assert.Contains("Unable to emit", Initialise(sessionCount));
-            Assert.True(expected.WaitOne(0));
-            Assert.False(other.WaitOne(0));
-        }
-    }
-
     [Fact]
-    public void CreatingTheEventReportsNothing()
+    public void SignalsOnlyTheEventOfTheCountAndKeepsItOpen()
     {
-        Assert.Equal("", Initialise(1));
+        Assert.Equal("", Initialise(0));
+        Assert.True(EventWaitHandle.OpenExisting(NoReconnection).WaitOne(0));
+        Assert.False(EventWaitHandle.TryOpenExisting(Reconnection, out _));
+        Assert.Equal("", Initialise(2));
+        Assert.True(EventWaitHandle.OpenExisting(Reconnection).WaitOne(0));
+        Assert.Contains("Unable to emit", Initialise(2));
     }
 }

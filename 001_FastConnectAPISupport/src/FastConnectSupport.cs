@@ -31,28 +31,29 @@ namespace FastConnectAPISupport
             }
         }
 
+        // Held for the life of the process, as a named event ends with its last handle:
+        private static EventWaitHandle waitHandleReconnect, waitHandleNoReconnect;
+
         private static bool EmitIsReconnectInProgressEvent()
         {
             bool eventCreated;
-            using (EventWaitHandle waitHandleReconnect = new EventWaitHandle(false, EventResetMode.ManualReset, "Local\\CTX_SSON_RECONNECTION", out eventCreated))
-            {
-                // Signals the event has been created by setting it to a signaled state:
-                waitHandleReconnect.Set();
+            waitHandleReconnect = new EventWaitHandle(false, EventResetMode.ManualReset, "Local\\CTX_SSON_RECONNECTION", out eventCreated);
 
-                return eventCreated;
-            }
+            // Signals the event has been created by setting it to a signaled state:
+            waitHandleReconnect.Set();
+
+            return eventCreated;
         }
 
         private static bool EmitIsNoReconnectInProgressEvent()
         {
             bool eventCreated;
-            using (EventWaitHandle waitHandleNoReconnect = new EventWaitHandle(false, EventResetMode.ManualReset, "Local\\CTX_SSON_NORECONNECTION", out eventCreated))
-            {
-                // Signals the event has been created by setting it to a signaled state:
-                waitHandleNoReconnect.Set();
+            waitHandleNoReconnect = new EventWaitHandle(false, EventResetMode.ManualReset, "Local\\CTX_SSON_NORECONNECTION", out eventCreated);
 
-                return eventCreated;
-            }
+            // Signals the event has been created by setting it to a signaled state:
+            waitHandleNoReconnect.Set();
+
+            return eventCreated;
         }
     }
 }
